@@ -1,0 +1,28 @@
+using System;
+using GoogleMobileAds.Api;
+
+namespace GoogleMobileAds.Common
+{
+	/// <summary>
+	/// Platform banner backend. All methods return void, so load success or failure arrives only
+	/// through the events above.
+	/// </summary>
+	internal interface IBannerClient
+	{
+		event EventHandler<EventArgs> OnAdLoaded;
+		event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		event EventHandler<EventArgs> OnAdOpening;
+		event EventHandler<EventArgs> OnAdClosed;
+		event EventHandler<EventArgs> OnAdLeavingApplication;
+
+		void CreateBannerView(string adUnitId, AdSize adSize, AdPosition position);
+
+		void LoadAd(AdRequest request);
+
+		void ShowBannerView();
+
+		void HideBannerView();
+
+		void DestroyBannerView();
+	}
+}
