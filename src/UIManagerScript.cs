@@ -31,9 +31,8 @@ public class GameManagerScript : MonoBehaviour
 		// Ads are initialized with test mode off, so a real game id must be set here.
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",false);
 		
-		// A saved tg_sound of 1 means sound is muted; any other value, including an unset key,
-		// plays the music.
-		if (PlayerPrefs.GetInt("tg_sound") == 1) {
+		// A saved tg_sound of 0 means sound is muted; 1 or an unset key plays the music.
+		if (PlayerPrefs.GetInt("tg_sound", 1) == 0) {
 			gameplaySound.Stop();
 		} else {
 			gameplaySound.Play();
@@ -155,9 +154,7 @@ public class GameManagerScript : MonoBehaviour
 			Debug.Log ("level 13 started");
 			
 			PlayerPrefs.SetInt ("LevelNumber", 13);
-			// This key differs from the mycount key written by the other blocks, so after level 12
-			// mycount is not updated.
-			PlayerPrefs.SetInt("mycount........",PlayerPrefs.GetInt("LevelNumber"));
+			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
 		}
 		
 		// This runs every frame, so max_level follows LevelNumber upward and is rewritten even
@@ -220,7 +217,7 @@ public class GameManagerTimeMode : MonoBehaviour
 	{
 		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
 		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",false);
-		if (PlayerPrefs.GetInt("tg_sound") == 1) {
+		if (PlayerPrefs.GetInt("tg_sound", 1) == 0) {
 			GamePlaysound.Stop();
 		} else {
 			GamePlaysound.Play();
@@ -300,8 +297,7 @@ public class GameManagerTimeMode : MonoBehaviour
 		// time-up panel appear.
 		yield return new WaitForSeconds(1f);
 		HZInterstitialAd.Show();
-		// Here an unset tg_sound counts as 1, so sound plays. A value of 0 silences it, which
-		// differs from the check in Start.
+		// Here an unset tg_sound counts as 1, so sound plays. A value of 0 silences it.
 		if(PlayerPrefs.GetInt ("tg_sound",1) == 0)
 		{GameOverClip.Stop();}
 		else {GameOverClip.Play();}

@@ -3,12 +3,15 @@ using UnityEngine;
 public class finishpoint1Script : MonoBehaviour {
 
 	private GameManagerScript manager;	
+	private GameManagerTimeMode timeManager;
 	private UIManagerScript uimanager;
 	
 	// Use this for initialization
 	void Start () {
 		
-		manager = FindObjectOfType<GameManagerScript>().GetComponent<GameManagerScript>();
+		// A stunt scene holds a GameManagerScript, a time-mode scene a GameManagerTimeMode.
+		manager = FindObjectOfType<GameManagerScript>();
+		timeManager = FindObjectOfType<GameManagerTimeMode>();
 		uimanager = FindObjectOfType<UIManagerScript>().GetComponent<UIManagerScript>();
 		
 	}
@@ -23,7 +26,8 @@ public class finishpoint1Script : MonoBehaviour {
 	/// </summary>
 	public void OnTriggerEnter(Collider other) {
 		if (other.collider.tag == "bike") {
-            manager.levelup_flag = true;
+            if (manager) manager.levelup_flag = true;
+            if (timeManager) timeManager.levelup_flag = true;
 			gameObject.SetActive (false);
 		}
 	}

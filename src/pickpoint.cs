@@ -25,6 +25,7 @@ public class pickpoint : MonoBehaviour {
 			if(PlayerPrefs.GetInt("tg_sound") == 1){
 				BlipSound.Play();
 			}
+			_GameplayUIController.LevelUP();
 			// Each pickup counts only once.
 			gameObject.SetActive (false);
 		}

@@ -60,13 +60,14 @@ static class Scene {
 		return GameObject.FindGameObjectWithTag("bike").GetComponent<Collider>();
 	}
 
-	/// <summary>The uGUI race HUD on "UIManager", with the bike and the ads object.</summary>
+	/// <summary>The uGUI race HUD on "UIManager", with the ads object and the bike, if the scene has none yet.</summary>
 	public static UIManagerScript UGuiHud () {
 		Admob();
-		MotorControl bike = Bike();
+		MotorControl bike = UnityEngine.Object.FindObjectOfType<MotorControl>() ?? Bike();
 		UIManagerScript hud = Add<UIManagerScript>("UIManager");
 		hud.gameObject.AddComponent<AudioSource>();
 		hud.motor_obj = bike;
+		Hide(hud.gameover_panel, hud.levelup_panel, hud.Timeover_panel, hud.SettingsPannel, hud.pause_panel);
 		return hud;
 	}
 
@@ -74,7 +75,15 @@ static class Scene {
 	public static GamplayUI NguiHud () {
 		Add<MotorCamera>("Camera", "MainCamera").gameObject.AddComponent<AudioSource>();
 		Bike();
-		return Add<GamplayUI>("HUD", "UIController");
+		GamplayUI hud = Add<GamplayUI>("HUD", "UIController");
+		Hide(hud.PausePanel, hud.LevelUPPanel, hud.LevelFailedPanel);
+		return hud;
+	}
+
+	/// <summary>Panels a scene holds closed.</summary>
+	public static void Hide (params GameObject[] panels) {
+		foreach (GameObject panel in panels)
+			panel.SetActive(false);
 	}
 
 	public static void Click (GameObject button) {
