@@ -155,7 +155,7 @@ public class LevelSlectionWidow : MonoBehaviour {
 	}
 	/// <summary>
 	/// Every Start first overwrites all flags: Level1 to 1, Level2 through Level14 to 0. Level15 is
-	/// never written here. Only the switch below sets any back to 1, so saved flags don't survive
+	/// not reset here. Only the switch below sets any back to 1, so saved flags don't survive
 	/// opening this window.
 	/// </summary>
 	void ShowLock()	{		PlayerPrefs.SetInt ("Level1", 1);		PlayerPrefs.SetInt ("Level2", 0);		PlayerPrefs.SetInt ("Level3", 0);		PlayerPrefs.SetInt ("Level4", 0);		PlayerPrefs.SetInt ("Level5", 0);		PlayerPrefs.SetInt ("Level6", 0);		PlayerPrefs.SetInt ("Level7", 0);		PlayerPrefs.SetInt ("Level8", 0);		PlayerPrefs.SetInt ("Level9", 0);		PlayerPrefs.SetInt ("Level10", 0);		PlayerPrefs.SetInt ("Level11", 0);		PlayerPrefs.SetInt ("Level12", 0);		PlayerPrefs.SetInt ("Level13", 0);		PlayerPrefs.SetInt ("Level14", 0);
@@ -175,17 +175,16 @@ public class LevelSlectionWidow : MonoBehaviour {
 			// Only sets the Level2 flag; no lock or button object is touched.
 			case 1: PlayerPrefs.SetInt ("Level2", 1);
 				break;
-			// Hides the lock and shows the button but writes no flags, so Level2 stays 0 from the
-			// reset above.
 			case 2: Lock2.SetActive (false);
 				twoButton.SetActive(true);
+				PlayerPrefs.SetInt ("Level2", 1);				PlayerPrefs.SetInt ("Level3", 1);
 				break;
-			// Likewise changes only visuals and writes no flags.
 			case 3: 
 				twoButton.SetActive (true);
 				threeButton.SetActive(true);
 				Lock2.SetActive (false);
 				Lock3.SetActive (false);
+				PlayerPrefs.SetInt ("Level2", 1);				PlayerPrefs.SetInt ("Level3", 1);				PlayerPrefs.SetInt ("Level4", 1);
 				break;
 			case 4: 
 				twoButton.SetActive (true);
@@ -302,8 +301,6 @@ public class LevelSlectionWidow : MonoBehaviour {
 				Lock9.SetActive (false);				PlayerPrefs.SetInt ("Level10", 1);
 				Lock10.SetActive (false);				PlayerPrefs.SetInt ("Level11", 1);				Lock11.SetActive (false);				PlayerPrefs.SetInt ("Level12", 1);				Lock12.SetActive (false);				PlayerPrefs.SetInt ("Level13", 1);				Lock13.SetActive (false);				PlayerPrefs.SetInt ("Level14", 1);
 				
-				// Same as case 13. Level14 is the highest flag set, and Lock14 and Lock15 are
-				// never hidden here.
 				break;				case 14: 
 				PlayerPrefs.SetInt("Level2",1);				Lock2.SetActive (false);				PlayerPrefs.SetInt ("Level3", 1);
 				Lock3.SetActive (false);				PlayerPrefs.SetInt ("Level4", 1);
@@ -314,5 +311,5 @@ public class LevelSlectionWidow : MonoBehaviour {
 				Lock8.SetActive (false);				PlayerPrefs.SetInt ("Level9", 1);
 				Lock9.SetActive (false);				PlayerPrefs.SetInt ("Level10", 1);
 				Lock10.SetActive (false);				PlayerPrefs.SetInt ("Level11", 1);				Lock11.SetActive (false);				PlayerPrefs.SetInt ("Level12", 1);				Lock12.SetActive (false);				PlayerPrefs.SetInt ("Level13", 1);				Lock13.SetActive (false);				PlayerPrefs.SetInt ("Level14", 1);
-				
+				Lock14.SetActive (false);				PlayerPrefs.SetInt ("Level15", 1);
 				break;		}	}}

@@ -21,8 +21,9 @@ public class LevelUnlocking : MonoBehaviour {
 	void Start () {
 		Debug.Log ("value of max_level"+PlayerPrefs.GetInt("max_level"));
 		// Every branch below runs the same loop, so the result depends only on "max_level"
-		// whenever "LevelNumber" is 1 to 16; for any other value no button is enabled here.
-		if (PlayerPrefs.GetInt ("LevelNumber") == 1) {
+		// whenever "LevelNumber" is 1 to 16, or unset on a fresh install, which counts as 1; for any
+		// other value no button is enabled here.
+		if (PlayerPrefs.GetInt ("LevelNumber", 1) == 1) {
 			// The loop indexes straight into levelbuttons, so "max_level" must not exceed
 			// levelbuttons.Length or the index goes out of range. With max_level 3, buttons 0, 1
 			// and 2 are enabled.

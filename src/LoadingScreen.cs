@@ -29,8 +29,6 @@ public class LoadingScreen : MonoBehaviour {
             PlayButton.interactable = true;
             loading_text.text="Play..";
             sceneLoadingOperation.allowSceneActivation = true;
-
-			StartCoroutine(LoadLevelAsync());
 		} else 
 		{ 
 			missionLoadingProgressBar.value = sceneLoadingOperation.progress;

@@ -32,12 +32,10 @@ public class ProgressLoading : MonoBehaviour {
 		if (sceneLoadingOperation == null)
 			return;
 		
-		// While this holds, the coroutine is started again every frame until the scene switches.
 		if (sceneLoadingOperation.progress >= 0.9f) {
 			missionLoadingProgressBar.value = 1f;
 			PlayButton.interactable = true;
 			sceneLoadingOperation.allowSceneActivation = true;
-			StartCoroutine(LoadLevelAsync());
 		} else 
 		{ 
 			missionLoadingProgressBar.value = sceneLoadingOperation.progress;

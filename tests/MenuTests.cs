@@ -160,9 +160,12 @@ public class MenuTests {
 	}
 
 	[Fact]
-	public void J4_NoLevelNumberChangesNoButton () {
+	public void J4_FreshInstallOpensTheFirstLevelButLevelNumberZeroChangesNoButton () {
 		Button[] buttons = null;
-		Load(() => Add<LevelUnlocking>("Unlock").levelbuttons = buttons = Buttons(4), "max_level", 3);
+		Load(() => Add<LevelUnlocking>("Unlock").levelbuttons = buttons = Buttons(4));
+		Assert.Equal(new[] { true, false, false, false }, Unlocked(buttons));
+
+		Load(() => Add<LevelUnlocking>("Unlock").levelbuttons = buttons = Buttons(4), "LevelNumber", 0, "max_level", 3);
 		Assert.Equal(new[] { false, false, false, false }, Unlocked(buttons));
 	}
 
@@ -257,6 +260,7 @@ public class MenuTests {
 		Assert.Equal(1, Time.timeScale);
 		Assert.Equal(1, loading.missionLoadingProgressBar.value);
 		Assert.True(Logged("Loaded scene Checkpoint"));
+		Assert.Single(Engine.Log, line => line == "Time  mode Scene");
 	}
 
 	static LevelSlectionWidow LevelWindow (params object[] prefs) {
@@ -299,6 +303,18 @@ public class MenuTests {
 		Click(LevelWindow().homeButton);
 		Engine.Frame();
 		Assert.Equal(0, Application.loadedLevel);
+	}
+
+	[Fact]
+	public void J11_EveryLevelIdKeepsItsFlags () {
+		LevelSlectionWidow window = LevelWindow("LevelId", 2);
+		Assert.False(window.Lock2.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("Level3"));
+		LevelWindow("LevelId", 3);
+		Assert.Equal(1, PlayerPrefs.GetInt("Level4"));
+		window = LevelWindow("LevelId", 14);
+		Assert.False(window.Lock14.activeSelf);
+		Assert.Equal(1, PlayerPrefs.GetInt("Level15"));
 	}
 
 	[Fact]
