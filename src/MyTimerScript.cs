@@ -87,13 +87,13 @@ public class MyTimerScript : MonoBehaviour {
 
 		myTime.text = string.Format("{00:00}:{01:00}:{02:00}",minutes,seconds,milliSeconds);
 				
-		// Nothing stops this after it fires, so the stop and the message repeat every frame while
-		// timeLeft stays at or below zero.
+		// Fires once: the script turns itself off after telling the HUD.
 		if(timeLeft<=0) {
 			myTime.text="Time's UP";
 			motor_obj.audioSource.Stop();
 
 			GameObject.Find("UIManager").SendMessage("TimerGameOver");
+			enabled = false;
 		}
 			
 	}

@@ -171,10 +171,6 @@ public class UIManagerScript : MonoBehaviour {
 	public void levelup_Button() {
 		
 		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
-			// The click sound is played twice when sound is on.
-			audio.PlayOneShot (button_sound, 1f);
-		}
-		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
 			audio.PlayOneShot (button_sound, 1f);
 		}
 		PlayerPrefs.SetInt ("mypickpoints", 0);
@@ -185,9 +181,6 @@ public class UIManagerScript : MonoBehaviour {
 		
 	}
 	public void levelup_ButtonTime() {
-		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
-			audio.PlayOneShot (button_sound, 1f);
-		}
 		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
 			audio.PlayOneShot (button_sound, 1f);
 		}
@@ -206,8 +199,7 @@ public class UIManagerScript : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Sent every frame by MyTimerScript once time runs out, so the ad and panel calls repeat each
-	/// frame.
+	/// Sent once by MyTimerScript when time runs out.
 	/// </summary>
 	public void TimerGameOver () {
 		StartCoroutine(timeover());
