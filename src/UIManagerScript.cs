@@ -1,431 +1,316 @@
 using UnityEngine;
-using System.Collections;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
-using Heyzap;
+using System.Collections;
+
 /// <summary>
-/// Advances the saved level when the pickup target for the current level is reached, then hides the
-/// controls, brakes the bike and shows the level-up panel after a delay.
+/// In-race HUD: driving input flags, pause, settings and game-over panels, and ads.
 /// </summary>
-public class GameManagerScript : MonoBehaviour
-{
+public class UIManagerScript : MonoBehaviour {
+
+	MotorControl MotorControleScript;
+    public bool BrakeValue = false;
+    public bool Race = false;
+    public int BikeSpeedvalue;
+    public bool bikeBrakeValue = false;
+    public bool Stunt=false;
+
+	public GameObject gameover_panel;
+	public GameObject levelup_panel;
+	public GameObject Timeover_panel;
+	public GameObject SettingsPannel;
 	
-	public MotorControl motor_obj;
+	public GameObject pause_panel;
+
 	public GameObject right_button;
 	public GameObject down_button;
 	public GameObject up_button;
 	public GameObject left_button;
 	public GameObject stunt_button;
 	public GameObject pause_button;
-	public GameObject Setting_Button;
+	public GameObject Setting_btn;
+	public GameObject TimerImage;
 	public Text time_text;
-	private UIManagerScript uimanager;
-	public bool levelup_flag=false;
-	public GameObject levelup_panel;
-	public AudioSource gameplaySound;
-	//---------Methods----------
-	// Use this for initialization
+	public AudioClip bg_music;
 
-	void Start () 
-	{
-		// Ads are initialized with test mode off, so a real game id must be set here.
-		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",false);
-		
-		// A saved tg_sound of 0 means sound is muted; 1 or an unset key plays the music.
-		if (PlayerPrefs.GetInt("tg_sound", 1) == 0) {
-			gameplaySound.Stop();
-		} else {
-			gameplaySound.Play();
-		}
-		uimanager= FindObjectOfType<UIManagerScript>().GetComponent<UIManagerScript>();
 
+	public MotorControl motor_obj;
+
+	public AudioClip button_sound;
+
+	public Toggle BtnTogle;
+	public Toggle TiltTogle;
+	void Start () {
+
+        // Needs scene objects named "Admob" and tagged "car", or these lookups throw.
+        GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().RequestInterstitial();
+        Heyzap.HeyzapAds.Start("YOUR_HEYZAP_APP_ID", 0);  // Replace APP_ID with your Heyzap ID
+
+		TiltTogle.isOn = false;
+	    BtnTogle.isOn = true;
+	    // Resets timeScale because pause, settings and time-over all set it to 0 before leaving
+	    // the scene.
+	    Time.timeScale = 1;
+		MotorControleScript = GameObject.FindGameObjectWithTag ("car").GetComponent<MotorControl>();
+	    // The pickup score is reset each time a race starts.
+	    PlayerPrefs.SetInt ("mypickpoints", 0);
 	}
-	void activeLevelPanel() {
-		if(Advertisement.IsReady ()){Advertisement.Show();}
-		levelup_panel.SetActive (true);
+	
+	// Update is called once per frame
+	void Update () {
 	
 	}
-	// Update is called once per frame
-	void Update ()
-	{
-		// Each block fires only when both the pickup count and the level match, and it raises
-		// LevelNumber at once, so the block cannot match again next frame. The pickup targets per
-		// level are not in order, for example 2 pickups for level 5 after 4 for level 4.
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 1 && PlayerPrefs.GetInt("LevelNumber") == 1) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			// The panel opens 3 seconds later, so the bike can come to a stop under the brake
-			// before the panel covers the view.
-			Invoke("activeLevelPanel", 3f);
+
+
+    public void StuntPress(bool stunt_event)
+    {
+        if (stunt_event)
+        {
+			Debug.Log("Show stunts");
+            Stunt = true;
+           
+        }
+        else if (!stunt_event)
+        {
+            Stunt = false;
+			Debug.Log("Donot Shows stunts");
+        }
+    }
+
+
+	public void Break_press(bool break_event){
+
+		if (break_event) {
+            BikeSpeedvalue = -1;
 			
-			PlayerPrefs.SetInt ("LevelNumber", 2);
-			// mycount always mirrors the new LevelNumber, read back right after it is written.
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
 		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 2 && PlayerPrefs.GetInt("LevelNumber") == 2) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			PlayerPrefs.SetInt ("LevelNumber", 3);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
-		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 3 && PlayerPrefs.GetInt("LevelNumber") == 3) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log("level 4 gpoing to be set or not started");
-			PlayerPrefs.SetInt ("LevelNumber", 4);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
-		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 4 && PlayerPrefs.GetInt("LevelNumber") == 4) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log("level 5 gpoing to be set or not started");
-			PlayerPrefs.SetInt ("LevelNumber", 5);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
-		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 2 && PlayerPrefs.GetInt("LevelNumber") == 5) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 6 started");
-			PlayerPrefs.SetInt ("LevelNumber", 6);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
-		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 3 && PlayerPrefs.GetInt("LevelNumber") == 6) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 7 started");
+		else if(!break_event){
+            BikeSpeedvalue = 0;
 			
-			PlayerPrefs.SetInt ("LevelNumber", 7);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
 		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 5 && PlayerPrefs.GetInt("LevelNumber") == 7) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 8 started");
+	}
+	
+	/// <summary>
+	/// When the throttle is released, the speed falls back to -1 if BrakeValue is set; BrakeValue
+	/// is never set by these handlers.
+	/// </summary>
+	public void MyRace(bool envent_val){
+				if (envent_val) {
+			BikeSpeedvalue = 1;
+            Race = true;
 			
-			PlayerPrefs.SetInt ("LevelNumber", 8);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
 		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 4 && PlayerPrefs.GetInt("LevelNumber") == 8) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 9 started");
+		else if(!envent_val){
+            BikeSpeedvalue = 0;
+            Race = false;
+
+
+           if (BrakeValue == false)
+            {
+                BikeSpeedvalue = 0;
+            }
+           else
+            {
+                BikeSpeedvalue = -1;
+            }
+          
+		}
+	}
+
+    public int bikeMoveValue;
+    private bool IsPressed = true;
+	public void moving_left(bool event_left){
+		if (event_left) {
+            MotorControleScript.left_flag = true;
+			bikeMoveValue = -1;
+
+		}
+		else if(!event_left){
+			// Clamping to the range 0..0 always gives 0, so releasing a button just re-centres the
+			// steering.
+			MotorControleScript.steer = Mathf.Clamp (transform.position.x,0,0);
+            MotorControleScript.left_flag = false;
+			bikeMoveValue = 0;
 			
-			PlayerPrefs.SetInt ("LevelNumber", 9);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
 		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 3 && PlayerPrefs.GetInt("LevelNumber") == 9) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 10 started");
-			
-			PlayerPrefs.SetInt ("LevelNumber", 10);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
+	}
+	public void moving_Right(bool event_right){
+		if (event_right) {
+			 bikeMoveValue = 1;
+             MotorControleScript.right_flag = true;
 		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 2 && PlayerPrefs.GetInt("LevelNumber") == 10) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 11 started");
-			
-			PlayerPrefs.SetInt ("LevelNumber", 11);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
+		else if(!event_right){
+            MotorControleScript.steer = Mathf.Clamp(transform.position.x, 0, 0);
+            MotorControleScript.right_flag = false;
+			bikeMoveValue = 0;
 		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 4 && PlayerPrefs.GetInt("LevelNumber") == 11) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 12 started");
-			
-			PlayerPrefs.SetInt ("LevelNumber", 12);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
-		}
-		if (levelup_flag && PlayerPrefs.GetInt ("mypickpoints") == 2 && PlayerPrefs.GetInt("LevelNumber") == 12) {
-			buttons_false();
-			uimanager.BrakeValue=true;
-			Invoke("activeLevelPanel", 3f);
-			Debug.Log ("level 13 started");
-			
-			PlayerPrefs.SetInt ("LevelNumber", 13);
-			PlayerPrefs.SetInt("mycount",PlayerPrefs.GetInt("LevelNumber"));
-		}
+	}
+
+	public void Restart(){
 		
-		// This runs every frame, so max_level follows LevelNumber upward and is rewritten even
-		// when the two are equal.
-		if(PlayerPrefs.GetInt("max_level") <= PlayerPrefs.GetInt("LevelNumber"))
-		{
-			PlayerPrefs.SetInt("max_level",PlayerPrefs.GetInt("LevelNumber"));
-			Debug.Log("value of max_level in gameManager" + PlayerPrefs.GetInt("max_level"));}
+		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
+			audio.PlayOneShot (button_sound, 1f);
+		}
+        // LoadLevel takes effect at the end of the frame, so the resets below still run on the
+        // current scene.
+        Application.LoadLevel(3);
+		PlayerPrefs.SetInt ("mypickpoints", 0);
+		gameover_panel.SetActive (false);
+		Time.timeScale = 1;
+       
+		pause_button.SetActive (true);
+		right_button.SetActive (true);
+		down_button.SetActive (true);
+		up_button.SetActive (true);
+		left_button.SetActive (true);
+        stunt_button.SetActive(true);
+		Setting_btn.SetActive (true);
+		TimerImage.SetActive (true);
+		Timeover_panel.SetActive (false);
+	}
+
+	public void levelup_Button() {
+		
+		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
+			audio.PlayOneShot (button_sound, 1f);
+		}
+		PlayerPrefs.SetInt ("mypickpoints", 0);
+		levelup_panel.SetActive (false);
+		Time.timeScale = 1;
+		
+		Application.LoadLevel(3);
 		
 	}
+	public void levelup_ButtonTime() {
+		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
+			audio.PlayOneShot (button_sound, 1f);
+		}
+		levelup_panel.SetActive (false);
+		Time.timeScale = 1;
+		Application.LoadLevel(6);
+	}
 	/// <summary>
-	/// Hides every touch control and stops the engine sound, so no input reaches the bike while a
-	/// panel is up.
+	/// Only waits; TimerGameOver does not wait for it, and at timeScale 0 it would not finish
+	/// anyway.
 	/// </summary>
-	private void buttons_false()
+	IEnumerator timeover()
 	{
-		stunt_button.SetActive (false);
+		yield return new WaitForSeconds(1f);
+		
+	
+	}
+	/// <summary>
+	/// Sent once by MyTimerScript when time runs out.
+	/// </summary>
+	public void TimerGameOver () {
+		StartCoroutine(timeover());
+        Heyzap.HZInterstitialAd.Show();
+		Timeover_panel.SetActive (true);
+		Setting_btn.SetActive (false);
+        stunt_button.SetActive(false);
 		pause_button.SetActive (false);
 		right_button.SetActive (false);
 		down_button.SetActive (false);
 		up_button.SetActive (false);
 		left_button.SetActive (false);
-		time_text.enabled = false;
-		Setting_Button.SetActive (false);
-		motor_obj.audioSource.Stop ();
-		
-	}
+		TimerImage.SetActive (false);
+		// A timeScale of 0 freezes physics and the timer, but UI buttons keep working.
+		Time.timeScale = 0;
+		}
 
-}
-/// <summary>
-/// Timed mode: a start countdown, then a level timer whose length depends on the level, ending in a
-/// time-up or completion panel.
-/// </summary>
-public class GameManagerTimeMode : MonoBehaviour
-{
-	
-	
-	public MotorControl motor_obj;
-	
-	public Text time_text;
-	public Text StartCountTxt;
-	private UIManagerScript uimanager;
-	public bool levelup_flag = false;
-	public GameObject levelup_panel;
-	private bool levelfailed;
-	private bool levelComplete;
-	public float gameTime;
-	public bool GameEndTimer;
-	private bool timeStop;
-	private float minutes;
-	private float seconds;
-	public AudioSource TimerSound;
-	public AudioSource GameOverClip;
-	public AudioSource CounterSound;
-	public AudioSource GamePlaysound;
-	public int StartCount;
-	//---------Methods----------
-	// Use this for initialization
-	void Start () 
-	{
-		HeyzapAds.Start("YOUR_HEYZAP_PUBLISHER_ID", 0);
-		Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID",false);
-		if (PlayerPrefs.GetInt("tg_sound", 1) == 0) {
-			GamePlaysound.Stop();
-		} else {
-			GamePlaysound.Play();
+	public void pause_Game(){
+
+		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
+			audio.PlayOneShot (button_sound, 1f);
 		}
-		uimanager= FindObjectOfType<UIManagerScript>().GetComponent<UIManagerScript>();
-		// Controls stay hidden until StartCountEnum reaches "Go!" and shows them again.
-		buttons_false ();
-		
-		SetObjective ();
-		
-		
-		levelfailed = false;
-		levelComplete = false;
-		GameEndTimer = false;
-		timeStop = false;
-		
-		
-		// The countdown holds timeStop true, so the level timer does not start until the countdown
-		// is over.
-		StartCoroutine(StartCountEnum());
-	}
-	// Update is called once per frame
-	void Update ()
-	{
-		
-		// The timer stops counting at 0.5 seconds, so the display never goes negative. For
-		// example, 65.3 seconds shows as 01:05.
-		if (gameTime >= 0.5 && !timeStop)
-		{ 
-			gameTime -= Time.deltaTime;
-			minutes = Mathf.Floor(gameTime / 60);
-			seconds = Mathf.Floor(gameTime - (minutes * 60));
-			time_text.text = string.Format("{00:00}:{01:00}",minutes,seconds);
-		}
-		
-		// Time-up fires at 1 second or less. While any of the named panels is open, Update returns
-		// early and the level-complete and warning checks below are skipped too.
-		if (!levelfailed && gameTime <= 1) {
-			
-			if (GameObject.Find("Levelup_panel") || (GameObject.Find("GameOver_panel"))||(GameObject.Find("Pause_panel"))||(GameObject.Find("TimeUp_Panel"))||(GameObject.Find("SettingPannel"))) {
-				return;
-			} else {
-				
-				GameOver();
-				levelfailed = true;
-			}
-		}
-		if (!levelComplete && levelup_flag) {
-			if (GameObject.Find("Levelup_panel") || (GameObject.Find("GameOver_panel"))||(GameObject.Find("Pause_panel"))||(GameObject.Find("TimeUp_Panel"))||(GameObject.Find("SettingPannel"))) {
-				return;
-			} else {
-				int levelNum = PlayerPrefs.GetInt("LevelNumber");
-				levelNum=levelNum+ 1;
-				Debug.Log("Current Level:" + levelNum);
-				// This unlocks the next level. If LevelNumber is 3, it sets levelLoaded_4 to 1.
-				PlayerPrefs.SetInt ("levelLoaded_" + levelNum, 1);
-				GameComplete();
-				levelComplete = true;
-			}
-		}
-		// When under 11 seconds are left, the warning tick starts once. GameEndTimer keeps it from
-		// starting again.
-		if (!GameEndTimer && gameTime < 11 && !levelfailed && !levelComplete) {
-			TimerEnd();
-			GameEndTimer = true;
-		}
-	}
-	
-	public void GameOver()
-	{
-		StartCoroutine (GameOverEnum ());
-	}
-	
-	public IEnumerator GameOverEnum()
-	{
-		// The one-second wait lets the last frame of play show before the interstitial ad and the
-		// time-up panel appear.
-		yield return new WaitForSeconds(1f);
-		HZInterstitialAd.Show();
-		// Here an unset tg_sound counts as 1, so sound plays. A value of 0 silences it.
-		if(PlayerPrefs.GetInt ("tg_sound",1) == 0)
-		{GameOverClip.Stop();}
-		else {GameOverClip.Play();}
-		uimanager.Timeover_panel.SetActive(true);
-		buttons_false ();
-		timeStop = true;
-		uimanager.BrakeValue = true;
-	}
-	
-	//-----------For Players GameCompleteEnum--------
-	public void GameComplete()
-	{
-		StartCoroutine (GameCompleteEnum ());
-	}
-	
-	public IEnumerator GameCompleteEnum()
-	{
-		yield return new WaitForSeconds(1f);
-		if(Advertisement.IsReady ()){Advertisement.Show();}
-		uimanager.levelup_panel.SetActive(true);
-		buttons_false ();
-		timeStop = true;
-		uimanager.BrakeValue = true;
-		
-		
-	}
-	private void buttons_false()
-	{
-		uimanager.stunt_button.SetActive(false);
-		uimanager.pause_button.SetActive (false);
-		uimanager.right_button.SetActive (false);
-		uimanager.down_button.SetActive (false);
-		uimanager.up_button.SetActive (false);
-		uimanager.left_button.SetActive (false);
-		uimanager.time_text.enabled = false;
-		uimanager.TimerImage.SetActive(false);
-		uimanager.Setting_btn.SetActive (false);
-		uimanager.motor_obj.audioSource.Stop ();
+		motor_obj.audioSource.Stop();
+		pause_panel.SetActive (true);
+		Setting_btn.SetActive (false);
+        stunt_button.SetActive(false);
+		pause_button.SetActive (false);
+		right_button.SetActive (false);
+		down_button.SetActive (false);
+		up_button.SetActive (false);
+		left_button.SetActive (false);
+		TimerImage.SetActive (false);;
+		Time.timeScale = 0;
+        // Shows the interstitial requested in Start.
+        GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
 
 	}
-	public void TimerEnd()
-	{
-		StartCoroutine (EnumTimerEnd ());
+
+	public void Resume_Game () {
+		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
+			audio.PlayOneShot (button_sound, 1f);
+		}
+		Time.timeScale = 1;
+		pause_panel.SetActive (false);
+		pause_button.SetActive (true);
+		right_button.SetActive (true);
+		Setting_btn.SetActive (true);
+		down_button.SetActive (true);
+		up_button.SetActive (true);
+		left_button.SetActive (true);
+        stunt_button.SetActive(true);
+		TimerImage.SetActive (true);
 	}
-	/// <summary>
-	/// Replays the tick every second, restarting itself until the level is failed or completed.
-	/// </summary>
-	public IEnumerator EnumTimerEnd( ){
-		if(PlayerPrefs.GetInt ("tg_sound",1) == 0)
-		{TimerSound.Stop();}
-		else {TimerSound.Play();}
-		yield return new WaitForSeconds(1f);
+
+	public void Home_Button () {
+		if (PlayerPrefs.GetInt ("tg_sound") == 1) {
+			audio.PlayOneShot (button_sound, 1f);
+		}
+		Time.timeScale = 1;
+		pause_panel.SetActive (false);
+		gameover_panel.SetActive (false);
+		levelup_panel.SetActive (false);
+		Timeover_panel.SetActive (false);
+		TimerImage.SetActive (false);
+		Application.LoadLevel (0);
+
+	}
+	
+
+	public void SettingBtn(){
+
+		SettingsPannel.SetActive(true);
+        stunt_button.SetActive(false);
+		pause_button.SetActive (false);
+		right_button.SetActive (false);
+		down_button.SetActive (false);
+		up_button.SetActive (false);
+		left_button.SetActive (false);
+		Setting_btn.SetActive(false);
+		TimerImage.SetActive (false);
+		// The game is paused while settings are open; SettingBtnclose must undo every change made
+		// here.
+		Time.timeScale = 0;
 		
-		if (!levelfailed && !levelComplete) {
-			StartCoroutine(EnumTimerEnd());
-		}
+		
 	}
 	
-	
-	/// <summary>
-	/// Sets the time limit in seconds from the saved level. Levels above 10 keep whatever gameTime
-	/// was set in the inspector.
-	/// </summary>
-	public void SetObjective(){
-		//---------time change at Level Complete--------------
-		if(PlayerPrefs.GetInt("LevelNumber")== 0){
-			gameTime = 20f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 1){
-				gameTime = 25f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 2){
-				gameTime = 30f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 3){
-				gameTime = 35f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 4){
-				gameTime = 35f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 5){
-				gameTime = 40f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 6){
-				gameTime = 40f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 7){
-				gameTime = 40f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 8){
-				gameTime = 45f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 9){
-				gameTime = 45f;}
-		else if (PlayerPrefs.GetInt("LevelNumber")== 10){
-				gameTime = 50f;
-			}
-		if(PlayerPrefs.GetInt("max_levelTime") <= PlayerPrefs.GetInt("LevelNumber"))
-			PlayerPrefs.SetInt("max_levelTime",PlayerPrefs.GetInt("LevelNumber"));
+	public void SettingBtnclose(){
+		
+		SettingsPannel.SetActive(false);
+        stunt_button.SetActive(true);
+        pause_button.SetActive(true);
+		right_button.SetActive (true);
+		down_button.SetActive (true);
+		up_button.SetActive (true);
+		left_button.SetActive (true);
+		Setting_btn.SetActive(true);
+		TimerImage.SetActive (true);
+		Time.timeScale = 1;
 	}
-	
-	public IEnumerator StartCountEnum()
-	{   
-		yield return new WaitForSeconds(0.1f);   
-		if(PlayerPrefs.GetInt ("tg_sound",1) == 0)
-		{CounterSound.Stop();}
-		else {CounterSound.Play();}
-		// The loop counts StartCount down to 0 instead of incrementing i. Each step blinks the
-		// number for 0.1 seconds, then shows it for 0.5 seconds.
-		for(int i=0;i<StartCount;)
-		{
-			timeStop = true;
-			StartCountTxt.enabled=false;
-			yield return new WaitForSeconds(0.1f);   
-			StartCountTxt.enabled=true;
-			StartCountTxt.text=StartCount.ToString();
-			yield return new WaitForSeconds(0.5f);   
-			StartCount--;
-		}
-		// After the loop StartCount is 0 when it started positive, so the controls come back. A
-		// negative start value skips this and leaves the controls hidden.
-		if(StartCount==0)
-		{  
-			yield return new WaitForSeconds(0.5f);   
-			StartCountTxt.text="Go!";
-			yield return new WaitForSeconds(1.5f); 
-			StartCountTxt.enabled=false;
-			uimanager.stunt_button.SetActive (true);
-			uimanager.pause_button.SetActive (true);
-			uimanager.right_button.SetActive (true);
-			uimanager.down_button.SetActive (true);
-			uimanager.up_button.SetActive (true);
-			uimanager.left_button.SetActive (true);
-			uimanager.time_text.enabled = true;
-			uimanager.Setting_btn.SetActive (true);
-			uimanager.TimerImage.SetActive(true);
-			timeStop = false;
-		}  
+
+	public void ToggleTiltControl(){
+		// A "Button" value of 1 means tilt control and 0 means on-screen buttons; the two toggles
+		// are kept opposite.
+		PlayerPrefs.SetInt ("Button", 1);
+		BtnTogle.isOn = false;
+		TiltTogle.isOn = true;
+	}
+	public void ToggleBtnControl(){
+		PlayerPrefs.SetInt ("Button", 0);
+		TiltTogle.isOn = false;
+		BtnTogle.isOn = true;
 	}
 }
