@@ -35,7 +35,7 @@ public class GameManagerScript : MonoBehaviour
 		} else {
 			gameplaySound.Play();
 		}
-		uimanager= FindObjectOfType<UIManagerScript>().GetComponent<UIManagerScript>();
+		uimanager= FindObjectOfType<UIManagerScript>();
 
 	}
 	void activeLevelPanel() {

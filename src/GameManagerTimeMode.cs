@@ -41,7 +41,7 @@ public class GameManagerTimeMode : MonoBehaviour
 		} else {
 			GamePlaysound.Play();
 		}
-		uimanager= FindObjectOfType<UIManagerScript>().GetComponent<UIManagerScript>();
+		uimanager= FindObjectOfType<UIManagerScript>();
 		// Controls stay hidden until StartCountEnum reaches "Go!" and shows them again.
 		buttons_false ();
 		

@@ -36,12 +36,12 @@ public class MainUI : MonoBehaviour {
 		}
 		// All buttons share MyClick, which tells them apart by GameObject name, so the names must
 		// be unique.
-		UIEventListener.Get(PlayButton).onClick +=new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(SoundOffButton).onClick +=new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(SoundOnButon).onClick +=new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(MusicOnButton).onClick +=new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(MusicOffButton).onClick +=new UIEventListener.VoidDelegate(MyClick);
-		UIEventListener.Get(MoreGamesButton).onClick +=new UIEventListener.VoidDelegate(MyClick);
+		UIEventListener.Get(PlayButton).onClick += MyClick;
+		UIEventListener.Get(SoundOffButton).onClick += MyClick;
+		UIEventListener.Get(SoundOnButon).onClick += MyClick;
+		UIEventListener.Get(MusicOnButton).onClick += MyClick;
+		UIEventListener.Get(MusicOffButton).onClick += MyClick;
+		UIEventListener.Get(MoreGamesButton).onClick += MyClick;
 	
 	}
 	

@@ -12,7 +12,7 @@ public class finishpoint1Script : MonoBehaviour {
 		// A stunt scene holds a GameManagerScript, a time-mode scene a GameManagerTimeMode.
 		manager = FindObjectOfType<GameManagerScript>();
 		timeManager = FindObjectOfType<GameManagerTimeMode>();
-		uimanager = FindObjectOfType<UIManagerScript>().GetComponent<UIManagerScript>();
+		uimanager = FindObjectOfType<UIManagerScript>();
 		
 	}
 	

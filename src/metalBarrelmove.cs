@@ -37,7 +37,7 @@ public class metalBarrelmove : MonoBehaviour {
 		if (other.gameObject.tag =="bike")
 		{
 			_BikeScript.SendMessage ("PlayerDead",SendMessageOptions.DontRequireReceiver);
-			gameObject.GetComponent <MeshRenderer>().renderer.material=destroyedMaterial;
+			gameObject.GetComponent <MeshRenderer>().material=destroyedMaterial;
 			Instantiate(Explositionprefabe,_Explodpos .position,_Explodpos .rotation);
 			// The sound is skipped while paused or already playing, so repeated contacts don't
 			// restart it.

@@ -22,7 +22,6 @@ public class timer : MonoBehaviour {
 	public GamplayUI _GameplayUI;
 	
 	void Start () {
-		counterDown=(int)Time .timeSinceLevelLoad ;
 		_GameplayUI=GameObject .FindGameObjectWithTag ("UIController").GetComponent <GamplayUI >();
 		counterDown=counter ;
 		
