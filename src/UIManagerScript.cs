@@ -93,13 +93,13 @@ public class UIManagerScript : MonoBehaviour {
 	/// When the throttle is released, the speed falls back to -1 if BrakeValue is set; BrakeValue
 	/// is never set by these handlers.
 	/// </summary>
-	public void MyRace(bool envent_val){
-				if (envent_val) {
+	public void MyRace(bool race_event){
+				if (race_event) {
 			BikeSpeedvalue = 1;
             Race = true;
 			
 		}
-		else if(!envent_val){
+		else if(!race_event){
             BikeSpeedvalue = 0;
             Race = false;
 

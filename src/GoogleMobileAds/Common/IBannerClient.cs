@@ -5,7 +5,7 @@ namespace GoogleMobileAds.Common
 {
 	/// <summary>
 	/// Platform banner backend. All methods return void, so load success or failure arrives only
-	/// through the events above.
+	/// through its events.
 	/// </summary>
 	internal interface IBannerClient
 	{
