@@ -231,7 +231,7 @@ public class UIManagerScript : MonoBehaviour {
 		down_button.SetActive (false);
 		up_button.SetActive (false);
 		left_button.SetActive (false);
-		TimerImage.SetActive (false);;
+		TimerImage.SetActive (false);
 		Time.timeScale = 0;
         // Shows the interstitial requested in Start.
         GameObject.Find("Admob").GetComponent<GoogleMobileAdsDemoScript>().ShowInterstitial();
